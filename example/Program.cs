@@ -16,9 +16,10 @@ public static class ChaseLevel
 		for (int frame = 1; frame <= 60*30 && !(Controller.complete && !Controller.canPlay); frame++)
 		{
 			Engine.Frame(1/30f);
-			if (GameObject.Find("Criminal") != null)
+			GameObject found = GameObject.Find("Criminal");
+			if (found != null)
 			{
-				criminal = GameObject.Find("Criminal").GetComponent<Criminal>();
+				criminal = found.GetComponent<Criminal>();
 			}
 			// Every half second a bullet hits the criminal, the physics' part being done here.
 			if (criminal != null && !criminal.crashed && frame%15 == 0)
