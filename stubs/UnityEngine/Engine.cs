@@ -68,7 +68,6 @@ namespace UnityEngine
 				Remove(g);
 			}
 			destroyed.Clear();
-			routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
 		}
 
 		/// <summary>
@@ -125,6 +124,7 @@ namespace UnityEngine
 		static void Remove(GameObject g)
 		{
 			objects.Remove(g);
+			routines.RemoveAll(r => r.owner.gameObject == g);
 			foreach (GameObject child in ChildrenOf(g.transform))
 			{
 				Remove(child);
