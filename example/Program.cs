@@ -24,9 +24,7 @@ public static class ChaseLevel
 			// Every half second a bullet hits the criminal, the physics' part being done here.
 			if (criminal != null && !criminal.crashed && frame%15 == 0)
 			{
-				GameObject bullet = new GameObject("Bullet");
-				bullet.tag = "Bullet";
-				criminal.OnTriggerEnter(bullet.AddComponent<Collider>());
+				Hit(criminal);
 			}
 			if (frame%30 == 0)
 			{
@@ -35,6 +33,16 @@ public static class ChaseLevel
 			}
 		}
 		Console.WriteLine("Level complete: " + Controller.complete + ", final score: " + Controller.score);
+	}
+
+	/// <summary>
+	/// A bullet hits the criminal, as the physics would report it.
+	/// </summary>
+	public static void Hit(Criminal criminal)
+	{
+		GameObject bullet = new GameObject("Bullet");
+		bullet.tag = "Bullet";
+		criminal.OnTriggerEnter(bullet.AddComponent<Collider>());
 	}
 
 	/// <summary>
@@ -67,6 +75,8 @@ public static class ChaseLevel
 		emitter.transform.parent = player.transform;
 		Player_Emitter cars = emitter.AddComponent<Player_Emitter>();
 		cars.player = new GameObject[8];
+		GameObject crashEffect = Placeholder("CrashEffect");
+		GameObject scoreTable = Placeholder("ScoreTable");
 		for (int i = 0; i < 8; i++)
 		{
 			cars.player[i] = Placeholder("Car_" + (i + 1));
@@ -74,8 +84,8 @@ public static class ChaseLevel
 			cars.player[i].AddComponent<Animation>();
 			cars.player[i].AddComponent<AudioSource>();
 			playerObject.playerFall = new AnimationClip();
-			playerObject.crashEffect = Placeholder("CrashEffect");
-			playerObject.scoreTable = Placeholder("ScoreTable");
+			playerObject.crashEffect = crashEffect;
+			playerObject.scoreTable = scoreTable;
 			playerObject.body = new GameObject("body");
 			playerObject.body.transform.parent = cars.player[i].transform;
 			playerObject.body.AddComponent<Renderer>();
@@ -83,7 +93,7 @@ public static class ChaseLevel
 		}
 		Criminal_Counter counter = new GameObject("Criminal_Counter").AddComponent<Criminal_Counter>();
 		counter.message_Complete = Placeholder("Message_Complete");
-		counter.scoreTable = Placeholder("ScoreTable");
+		counter.scoreTable = scoreTable;
 		GameObject road = new GameObject("Criminal_Road");
 		road.transform.position = new Vector3(0, 0, 150);
 		GameObject spawn = new GameObject("Criminal_Emitter");
@@ -91,6 +101,8 @@ public static class ChaseLevel
 		spawn.transform.position = new Vector3(-1, 0, 150);
 		Criminal_Emitter criminals = spawn.AddComponent<Criminal_Emitter>();
 		criminals.@object = new GameObject[3];
+		GameObject crashEffect_Small = Placeholder("CrashEffect_Small");
+		GameObject crashEffect_Large = Placeholder("CrashEffect_Large");
 		for (int i = 0; i < 3; i++)
 		{
 			criminals.@object[i] = Placeholder("Criminal_" + (i + 1));
@@ -99,8 +111,8 @@ public static class ChaseLevel
 			criminals.@object[i].AddComponent<Collider>();
 			// Criminal marks maxSpeed reached only on an overshoot, so none is a multiple of a frame's step.
 			criminal.maxSpeed = 45.5f + 1.5f*i;
-			criminal.crashEffect_Small = Placeholder("CrashEffect_Small");
-			criminal.crashEffect_Large = Placeholder("CrashEffect_Large");
+			criminal.crashEffect_Small = crashEffect_Small;
+			criminal.crashEffect_Large = crashEffect_Large;
 			criminal.crashSound = new AudioClip();
 			criminal.crashSound_Small = new AudioClip();
 			criminal.bullet_Impact = new AudioClip();

@@ -32,13 +32,6 @@ public class ChaseTests
 		}
 	}
 
-	static void Hit(Criminal criminal)
-	{
-		GameObject bullet = new GameObject("Bullet");
-		bullet.tag = "Bullet";
-		criminal.OnTriggerEnter(bullet.AddComponent<Collider>());
-	}
-
 	[Theory]
 	[InlineData(1, 40)]
 	[InlineData(8, 44)]
@@ -97,11 +90,11 @@ public class ChaseTests
 		Assert.InRange(criminal.transform.position.z - player.position.z, 48, 52);
 		for (int i = 0; i < 10; i++)
 		{
-			Hit(criminal);
+			ChaseLevel.Hit(criminal);
 		}
 		Assert.False(criminal.crashed);
-		Hit(criminal);
-		Hit(criminal);
+		ChaseLevel.Hit(criminal);
+		ChaseLevel.Hit(criminal);
 		Assert.True(criminal.crashed);
 		Assert.Equal(0, Controller.criminals);
 		Assert.Equal(1000, Controller.score);
