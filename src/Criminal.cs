@@ -213,9 +213,7 @@ public class Criminal : MonoBehaviour
 			audio.Play();
 		}
 		transform.position = new Vector3(transform.position.x + 10*Time.deltaTime, transform.position.y, transform.position.z);
-		// This adds directly to a raw quaternion component and does not rebuild the quaternion
-		// from Euler angles.
-		transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y + 20*Time.deltaTime, transform.rotation.z, transform.rotation.w);
+		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + 20*Time.deltaTime, transform.eulerAngles.z);
 	}
 
 	/// <summary>

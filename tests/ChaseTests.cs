@@ -98,6 +98,13 @@ public class ChaseTests
 		Assert.True(criminal.crashed);
 		Assert.Equal(0, Controller.criminals);
 		Assert.Equal(1000, Controller.score);
+		// A wreck in contact with the player spins at 20 degrees a second.
+		for (int i = 0; i < 8; i++)
+		{
+			Engine.Frame(1/32f);
+			criminal.OnTriggerStay(player.GetComponent<Collider>());
+		}
+		Assert.Equal(5, criminal.transform.eulerAngles.y, 0.01);
 		for (int i = 0; i < 320 && GameObject.Find("Criminal") != null; i++)
 		{
 			Engine.Frame(1/32f);
