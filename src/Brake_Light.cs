@@ -14,13 +14,11 @@ public class Brake_Light : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool tmp3;
-		tmp3 = true;
 		if (!Player.braking)
 		{
 			renderer.enabled = false;
 		}
-		if (Player.braking == tmp3)
+		if (Player.braking)
 		{
 			renderer.enabled = true;
 		}

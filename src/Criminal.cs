@@ -43,9 +43,7 @@ public class Criminal : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool tmp0;
-		tmp0 = true;
-		if (Controller.canPlay == tmp0)
+		if (Controller.canPlay)
 		{
 			// Acceleration is 12 per second while play is active and 6 per second otherwise; both
 			// stop at maxSpeed.
@@ -65,7 +63,7 @@ public class Criminal : MonoBehaviour
 			speed -= 10*Time.deltaTime;
 			achievedMaxSpeed = true;
 		}
-		if (crashed == tmp0)
+		if (crashed)
 		{
 			// A wrecked car loses 10 maxSpeed per second, down to a floor near 0.4, so it drifts
 			// back toward the player.
@@ -75,7 +73,7 @@ public class Criminal : MonoBehaviour
 			}
 		}
 		transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + speed*Time.deltaTime);
-		if (achievedMaxSpeed == tmp0)
+		if (achievedMaxSpeed)
 		{
 			if (!crashed)
 			{
@@ -91,7 +89,7 @@ public class Criminal : MonoBehaviour
 				}
 			}
 		}
-		if (Controller.canPlay == tmp0)
+		if (Controller.canPlay)
 		{
 			if (!crashed)
 			{
@@ -123,8 +121,6 @@ public class Criminal : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool tmp1;
-		tmp1 = true;
 		if (other.tag == "Bullet")
 		{
 			audio.PlayOneShot(bullet_Impact);
@@ -133,7 +129,7 @@ public class Criminal : MonoBehaviour
 			effect = UnityEngine.Object.Instantiate(crashEffect_Small) as GameObject;
 			effect.transform.position = transform.position;
 			effect.transform.parent = transform;
-			if (Controller.canPlay == tmp1)
+			if (Controller.canPlay)
 			{
 				if (!crashed)
 				{
@@ -166,8 +162,6 @@ public class Criminal : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool tmp2;
-		tmp2 = true;
 		if (other.tag == "Player")
 		{
 			if (!Controller.crashed)
@@ -177,7 +171,7 @@ public class Criminal : MonoBehaviour
 					StartCoroutine(Bump());
 					audio.PlayOneShot(crashSound_Small);
 				}
-				if (Controller.canPlay == tmp2)
+				if (Controller.canPlay)
 				{
 					// From behind, the player is set back to 3 units behind this car; from the
 					// side, it is pushed away laterally at 10 units per second.
@@ -204,7 +198,7 @@ public class Criminal : MonoBehaviour
 		{
 			return;
 		}
-		if (!(crashed == tmp2))
+		if (!crashed)
 		{
 			return;
 		}

@@ -153,11 +153,9 @@ public class Player : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool tmp4;
-		tmp4 = true;
 		if (!Controller.crashed)
 		{
-			if (Controller.canPlay == tmp4)
+			if (Controller.canPlay)
 			{
 				// In four-lane mode x is clamped to about -3.3 to 1.86.
 				if (Controller.lanes == 4)
@@ -175,7 +173,7 @@ public class Player : MonoBehaviour
 		}
 		if (!Controller.crashed)
 		{
-			if (Controller.canPlay == tmp4)
+			if (Controller.canPlay)
 			{
 				// Tilt moves the car sideways at 15 units per second per unit of acceleration.x; a
 				// tilt of 0.5 moves it 7.5 per second.
@@ -188,7 +186,7 @@ public class Player : MonoBehaviour
 				transform.rotation = Quaternion.Euler(new Vector3(0, -zRot/4, 0));
 			}
 		}
-		if (accelerating == tmp4)
+		if (accelerating)
 		{
 			if (!Controller.crashed)
 			{
@@ -207,7 +205,7 @@ public class Player : MonoBehaviour
 				cameraObject.fieldOfView = cameraObject.fieldOfView - 10*Time.deltaTime;
 			}
 		}
-		if (Controller.crashed == tmp4)
+		if (Controller.crashed)
 		{
 			if (!(cameraObject.fieldOfView <= 30))
 			{
@@ -221,7 +219,7 @@ public class Player : MonoBehaviour
 			Controller.speed = accelerateSpeed;
 			transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + accelerateSpeed*Time.deltaTime);
 			((AudioSource)GetComponent(typeof(AudioSource))).pitch = accelerateSpeed/40;
-			if (accelerating == tmp4)
+			if (accelerating)
 			{
 				if (!braking)
 				{
@@ -247,7 +245,7 @@ public class Player : MonoBehaviour
 		}
 		// Braking and time running out both shed 60 per second down to about 2, and the pitch
 		// falls toward 1.
-		if (braking == tmp4 || Controller.timesUp == tmp4)
+		if (braking || Controller.timesUp)
 		{
 			if (!(accelerateSpeed <= 2))
 			{
@@ -258,7 +256,7 @@ public class Player : MonoBehaviour
 				((AudioSource)GetComponent(typeof(AudioSource))).pitch = ((AudioSource)GetComponent(typeof(AudioSource))).pitch - 0.6f*Time.deltaTime;
 			}
 		}
-		if (Controller.crashed == tmp4)
+		if (Controller.crashed)
 		{
 			audio.Stop();
 		}

@@ -27,10 +27,8 @@ public class Player_Object : MonoBehaviour
 
 	public virtual IEnumerator Crash()
 	{
-		bool tmp8;
-		tmp8 = true;
 		// A crash counts only during live play, and not after time is up or the level is complete.
-		if (Controller.canPlay == tmp8)
+		if (Controller.canPlay)
 		{
 			if (!Controller.crashed)
 			{
@@ -61,16 +59,14 @@ public class Player_Object : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool tmp15;
-		tmp15 = true;
 		// Braking is applied after accelerating, so its tilt wins when both are set.
-		if (Player.accelerating == tmp15)
+		if (Player.accelerating)
 		{
 			int accX;
 			accX = -1;
 			body.transform.eulerAngles = new Vector3(accX, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
 		}
-		if (Player.braking == tmp15)
+		if (Player.braking)
 		{
 			int accX2;
 			accX2 = 1;
