@@ -34,10 +34,10 @@ public class Criminal : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		player_Object = GameObject.Find("Player_Object") as GameObject;
-		arrow = GameObject.Find("Arrow") as GameObject;
+		player_Object = GameObject.Find("Player_Object");
+		arrow = GameObject.Find("Arrow");
 		transform.name = "Criminal";
-		player = GameObject.Find("Player") as GameObject;
+		player = GameObject.Find("Player");
 		yield return new WaitForSeconds(1);
 	}
 

@@ -90,7 +90,7 @@ public class Player : MonoBehaviour
 		}
 		audio.Play();
 		gameEnd = false;
-		player_Object = GameObject.Find("Player_Object") as GameObject;
+		player_Object = GameObject.Find("Player_Object");
 	}
 
 	public virtual void Coins()
@@ -218,7 +218,7 @@ public class Player : MonoBehaviour
 			// next frame.
 			Controller.speed = accelerateSpeed;
 			transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + accelerateSpeed*Time.deltaTime);
-			((AudioSource)GetComponent(typeof(AudioSource))).pitch = accelerateSpeed/40;
+			audio.pitch = accelerateSpeed/40;
 			if (accelerating)
 			{
 				if (!braking)
@@ -251,9 +251,9 @@ public class Player : MonoBehaviour
 			{
 				accelerateSpeed -= 60*Time.deltaTime;
 			}
-			if (!(((AudioSource)GetComponent(typeof(AudioSource))).pitch < 1))
+			if (!(audio.pitch < 1))
 			{
-				((AudioSource)GetComponent(typeof(AudioSource))).pitch = ((AudioSource)GetComponent(typeof(AudioSource))).pitch - 0.6f*Time.deltaTime;
+				audio.pitch = audio.pitch - 0.6f*Time.deltaTime;
 			}
 		}
 		if (Controller.crashed)

@@ -9,10 +9,7 @@ public class Player_Moto_Selection : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Transform parent;
-		parent = null as Transform;
-		parent = GameObject.Find("Player_Object_Holder").transform as Transform;
-		transform.parent = parent.transform;
+		transform.parent = GameObject.Find("Player_Object_Holder").transform;
 		UnityEngine.Object.Destroy(GameObject.Find("Player_Object_Selection"));
 		transform.name = "Player_Object_Selection";
 	}

@@ -21,7 +21,7 @@ public class Player_Object : MonoBehaviour
 	public virtual void Start()
 	{
 		gameObject.name = "Player_Object";
-		player = GameObject.Find("Player") as GameObject;
+		player = GameObject.Find("Player");
 		animation.Play();
 	}
 
@@ -45,7 +45,7 @@ public class Player_Object : MonoBehaviour
 						// The effect is placed 1 unit ahead of the parent.
 						h = transform.parent.position.z + 1;
 						crashFX.transform.position = new Vector3(crashFX.transform.position.x, crashFX.transform.position.y, h);
-						animation.Play((playerFall as UnityEngine.Object).name);
+						animation.Play(playerFall.name);
 						// The flag is set before the wait so that repeated calls during that
 						// second do nothing.
 						Controller.crashed = true;
