@@ -178,11 +178,9 @@ public class Player : MonoBehaviour
 				// Tilt moves the car sideways at 15 units per second per unit of acceleration.x; a
 				// tilt of 0.5 moves it 7.5 per second.
 				transform.position = new Vector3(transform.position.x + Input.acceleration.x*Time.deltaTime*15, transform.position.y, transform.position.z);
-				float a;
-				a = -Input.acceleration.x*90;
 				// The yaw eases toward -90 times the tilt, and a quarter of it is applied; full
 				// tilt gives about 22.5 degrees.
-				zRot = Mathf.Lerp(zRot, a, Time.deltaTime*5);
+				zRot = Mathf.Lerp(zRot, -Input.acceleration.x*90, Time.deltaTime*5);
 				transform.rotation = Quaternion.Euler(new Vector3(0, -zRot/4, 0));
 			}
 		}

@@ -41,10 +41,8 @@ public class Player_Object : MonoBehaviour
 						GameObject crashFX;
 						crashFX = UnityEngine.Object.Instantiate(crashEffect) as GameObject;
 						crashFX.transform.position = transform.parent.position;
-						float h;
 						// The effect is placed 1 unit ahead of the parent.
-						h = transform.parent.position.z + 1;
-						crashFX.transform.position = new Vector3(crashFX.transform.position.x, crashFX.transform.position.y, h);
+						crashFX.transform.position = new Vector3(crashFX.transform.position.x, crashFX.transform.position.y, transform.parent.position.z + 1);
 						animation.Play(playerFall.name);
 						// The flag is set before the wait so that repeated calls during that
 						// second do nothing.
@@ -62,23 +60,17 @@ public class Player_Object : MonoBehaviour
 		// Braking is applied after accelerating, so its tilt wins when both are set.
 		if (Player.accelerating)
 		{
-			int accX;
-			accX = -1;
-			body.transform.eulerAngles = new Vector3(accX, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
+			body.transform.eulerAngles = new Vector3(-1, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
 		}
 		if (Player.braking)
 		{
-			int accX2;
-			accX2 = 1;
-			body.transform.eulerAngles = new Vector3(accX2, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
+			body.transform.eulerAngles = new Vector3(1, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
 		}
 		if (!Player.accelerating)
 		{
 			if (!Player.braking)
 			{
-				int accX3;
-				accX3 = 0;
-				body.transform.eulerAngles = new Vector3(accX3, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
+				body.transform.eulerAngles = new Vector3(0, body.transform.eulerAngles.y, body.transform.eulerAngles.z);
 			}
 		}
 	}
