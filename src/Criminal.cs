@@ -104,7 +104,7 @@ public class Criminal : MonoBehaviour
 				}
 			}
 		}
-		if (!(!crashed))
+		if (crashed)
 		{
 			// A wreck is destroyed once it falls more than 5 units behind the player.
 			if (!(transform.position.z > player.transform.position.z - 5))
